@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class ShopHasBeenOpened : MonoBehaviour 
+{
+	
+	public void CheckIfFirstTimeOpened()
+	{
+		// A missing key is seeded with 0, so only the first call ever sets it to 1.
+		if(!PlayerPrefs.HasKey("shop_opened"))
+			PlayerPrefs.SetInt("shop_opened", 0);
+		if(PlayerPrefs.GetInt("shop_opened") == 0)
+		{
+			PlayerPrefs.SetInt("shop_opened", 1);
+			System.String _category = "Shop";
+			System.String _action = "Shop opened";
+			System.String _label = "Player clicked shop button";
+			System.Int32 _value = 1;
+		}
+	}
+}
