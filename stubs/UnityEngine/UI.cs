@@ -1,0 +1,58 @@
+// Stand-in for the Unity engine's UI, event system and events: parts that keep their state; nothing
+// is drawn, and clicks are what callers invoke.
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+
+	public class UnityEvent
+	{
+		readonly List<UnityAction> listeners = new List<UnityAction>();
+
+		public void AddListener(UnityAction call) => listeners.Add(call);
+
+		public void Invoke()
+		{
+			foreach (UnityAction call in listeners.ToArray()) call();
+		}
+	}
+}
+
+namespace UnityEngine.EventSystems
+{
+	public class EventSystem
+	{
+		public static EventSystem current { get; } = new EventSystem();
+
+		/// <summary>What IsPointerOverGameObject answers.</summary>
+		public bool pointerOverGameObject;
+
+		public bool IsPointerOverGameObject(int pointerId) => pointerOverGameObject;
+	}
+}
+
+namespace UnityEngine.UI
+{
+	public class Graphic : MonoBehaviour
+	{
+		public Color color = Color.white;
+	}
+
+	public class Text : Graphic
+	{
+		public string text = "";
+	}
+
+	public class Image : Graphic { }
+
+	public class Button : MonoBehaviour
+	{
+		public Events.UnityEvent onClick = new Events.UnityEvent();
+	}
+
+	public class ScrollRect : MonoBehaviour
+	{
+		public Vector2 velocity;
+	}
+}
