@@ -162,7 +162,16 @@ public class Ghost_Control : MonoBehaviour {
 		
 		//	Если призрак в бездействии
 		if(this.ghostState == GhostState.Idle)
+		{
 			this.IdeleMoveBehaivor();
+
+			// A thief without a bonus goes for an item in the scene.
+			if(bonusToCatch == null && FindObjectOfType<Item_Control>())
+			{
+				bonusToCatch											= FindObjectOfType<Item_Control>().gameObject;
+				ghostState												= GhostState.MovingTo;
+			}
+		}
 
 		//	Если призрак двигается к ящику
 		if(ghostState == GhostState.MovingTo) {
