@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -27,8 +26,6 @@ namespace UnityEngine
 		{
 			foreach (Type type in components) AddComponent(type);
 		}
-
-		public GameObject() : this("New Game Object", true) { }
 
 		internal GameObject(string name, bool inScene)
 		{

@@ -24,7 +24,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-		public static readonly bool[] mouseButtonsDown = new bool[3], mouseButtonsHeld = new bool[3], mouseButtonsUp = new bool[3];
+		internal static readonly bool[] mouseButtonsDown = new bool[3], mouseButtonsHeld = new bool[3], mouseButtonsUp = new bool[3];
 		public static readonly List<Touch> touches = new List<Touch>();
 		public static Vector3 mousePosition { get; set; }
 		public static int touchCount => touches.Count;

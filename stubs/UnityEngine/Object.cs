@@ -86,7 +86,7 @@ namespace UnityEngine
 			bool engine = from.GetType().Assembly == typeof(Object).Assembly;
 			for (Type t = from.GetType(); t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsNotSerialized && (engine || f.IsPublic || f.IsDefined(typeof(SerializeField))))
+					if (!f.IsDefined(typeof(NonSerializedAttribute)) && (engine || f.IsPublic || f.IsDefined(typeof(SerializeField))))
 						f.SetValue(to, CopyValue(f.GetValue(from), map));
 		}
 

@@ -23,7 +23,7 @@ namespace UnityEngine
 			set => localPosition = parentPart == null ? value : value - parentPart.position;
 		}
 
-		public Quaternion rotation { get => localRotation; set => localRotation = value; }
+		public Quaternion rotation => localRotation;
 
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
