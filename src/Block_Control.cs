@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/*		Блок: ломается от болла, прячет призрака, чинится строителем		*/
+/*		A block: the ball breaks it, it may hide a ghost, a Builder repairs it		*/
 public class Block_Control : MonoBehaviour
 {
 	public enum BlockType {Normal, Indestructible};

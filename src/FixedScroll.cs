@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-/*		Сообщает, прокручивается ли список домов		*/
+/*		Tells whether the list of houses is scrolling		*/
 public class FixedScroll : MonoBehaviour
 {
 	public bool isScrolling;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/*		Бонус, который ловит платформа		*/
+/*		A pickup that the paddle catches		*/
 public class Item_Control : MonoBehaviour
 {
 	void Start ()

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Syladex
 {
-	/*		Тексты меню на языке устройства		*/
+	/*		Menu texts in the device's language		*/
 	public static class Localization
 	{
 		/// <summary>
