@@ -377,7 +377,7 @@ public class Player_Platform_Control : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Pickups are matched by exact object name, so an instantiated one named "(Clone)" is ignored;
+	/// Pickups are matched by exact object name (Item_Control clears a cast copy's "(Clone)");
 	/// bombs are matched by tag.
 	/// </summary>
 	public void ChildTriggerEnter (Collider2D collider, GameObject sentByPlatform)
