@@ -3,7 +3,7 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 5;
+		const float orthographicSize = 5;
 
 		/// <summary>The enabled camera tagged MainCamera.</summary>
 		public static Camera main => FindMain();

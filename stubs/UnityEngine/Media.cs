@@ -1,13 +1,11 @@
 // Stand-in for the Unity engine's animation, sound, particles and sprites. Nothing is drawn or heard:
-// each part keeps its state, and a clip plays for its length as the player loop advances.
+// each part keeps its state, and a clip plays for one second as the player loop advances.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public class Animation : Behaviour
 	{
-		/// <summary>Clip lengths in seconds; a clip not listed lasts one second.</summary>
-		public Dictionary<string, float> clipLengths = new Dictionary<string, float>();
 		string playing;
 		float left;
 
@@ -18,7 +16,8 @@ namespace UnityEngine
 		{
 			if (!enabled || !gameObject.activeInHierarchy) return false;
 			playing = name;
-			left = clipLengths.TryGetValue(name, out float length) ? length : 1;
+			// Every clip lasts one second.
+			left = 1;
 			return true;
 		}
 
