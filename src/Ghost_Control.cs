@@ -179,9 +179,9 @@ public class Ghost_Control : MonoBehaviour {
 			float wTime													= 2f * Time.deltaTime * 3.0f;
 			
 			//	Двигаемся
-			if(bonusToCatch.transform.position.y < -5) {
-				// A bonus that falls below y = -5 counts as gone, and the thief returns to
-				// wandering.
+			if(bonusToCatch == null || bonusToCatch.transform.position.y < -5) {
+				// A bonus that is destroyed (caught by the paddle) or falls below y = -5 counts
+				// as gone, and the thief returns to wandering.
 				ghostState												= GhostState.Idle;		//Если кто-то захватил предмет, то просто продоолжает бродить
 				bonusToCatch											= null;
 			}

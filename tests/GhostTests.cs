@@ -91,6 +91,23 @@ public class GhostTests : SceneTest
 	}
 
 	[Fact]
+	public void A_thief_whose_item_the_paddle_catches_first_wanders_again()
+	{
+		LevelScene scene = Level();
+		GameObject item = LevelScene.Item(Make("Freeze"));
+		item.transform.position = new Vector2(2.5f, -3);
+		Ghost_Control thief = Spawn(scene, Type.Thief, new Vector2(-2.5f, 3.5f));
+		PlayerLoop.Run(1.02f);
+		Assert.Equal(State.MovingTo, thief.ghostState);
+		var log = Log();
+		scene.LandsOnPaddle(item);
+		Steps(3);
+		Assert.Equal(State.Idle, thief.ghostState);
+		Assert.Null(thief.bonusToCatch);
+		Assert.Empty(log.ToString());
+	}
+
+	[Fact]
 	public void Hits_from_the_ball_and_minigun_ammo_wound_then_kill_and_death_removes_the_ghost()
 	{
 		LevelScene scene = Level();

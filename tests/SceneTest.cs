@@ -11,6 +11,14 @@ public abstract class SceneTest
 
 	protected static GameObject Make(string name, params Type[] parts) => new GameObject(name, parts);
 
+	/// <summary>From now on, what the player loop logs as an error goes here.</summary>
+	protected static System.IO.StringWriter Log()
+	{
+		var log = new System.IO.StringWriter();
+		Console.SetError(log);
+		return log;
+	}
+
 	protected static void Steps(int count)
 	{
 		for (int i = 0; i < count; i++) PlayerLoop.Step();
