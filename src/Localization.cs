@@ -11,7 +11,7 @@ namespace Syladex
 		/// </summary>
 		public static string GetString (string alias)
 		{
-			string[] lines = Resources.Load<TextAsset>("Localization").text.Split('\n');
+			string[] lines = Resources.Load<TextAsset>("Localization").text.TrimEnd('\r', '\n').Split('\n');
 			int column = System.Array.IndexOf(lines[0].TrimEnd('\r').Split('\t'), Application.systemLanguage.ToString());
 			if (column < 1)
 				column = 1;

@@ -220,7 +220,12 @@ public class MenuTests : SceneTest
 		Application.systemLanguage = SystemLanguage.Russian;
 		Text russian = Make("Back", typeof(Text), typeof(GetStringByALias)).GetComponent<Text>();
 		russian.GetComponent<GetStringByALias>().alias = "Back";
+		Text empty = Make("Empty", typeof(Text), typeof(GetStringByALias)).GetComponent<Text>();
+		empty.GetComponent<GetStringByALias>().alias = "";
+		var log = Log();
 		PlayerLoop.Step();
 		Assert.Equal("Назад", russian.text);
+		Assert.Equal("", empty.text);
+		Assert.Empty(log.ToString());
 	}
 }
