@@ -455,6 +455,7 @@ public class Ghost_Control : MonoBehaviour {
 		if(collider.gameObject.name == "Fire") {
 			//Если призрак не неуязвим, то
 			if(this.ghostState != GhostState.Invulnerable) {
+				ReleaseBonusAndBlock();
 				ghostState																= GhostState.Death;
 				GetComponent<Animator>().SetBool("Death", true);
 				gameObject.GetComponent<Collider2D>().enabled							= false;
@@ -479,6 +480,7 @@ public class Ghost_Control : MonoBehaviour {
 					bonusToCatch.GetComponent<Rigidbody2D>().position					= transform.position;
 					bonusToCatch														= null;
 				}
+				this.ReleaseBonusAndBlock();
 				
 				this.hitPoints															-= 1;														//	То ударяем его 1 раз
 				
@@ -505,10 +507,26 @@ public class Ghost_Control : MonoBehaviour {
 	
 	// Взрыв привидения происходит тогда, когда BlockCtlr кидает в него ГраветиБлок
 	public void Ghostplosion () {
+		this.ReleaseBonusAndBlock();
 		this.PlayDeadSound();																																	//Проигрываем окончательный звук падения призрака
 		this.ghostState												= GhostState.Death;										//Его состояние устанавливаем на смерть
 		this.GetComponent<Animator>().SetBool("Death", true);																	//Проигрываем анимацию его смерти
 		this.gameObject.GetComponent<Collider2D>().enabled			= false;																	//И сразу же убираем его коллайдер, чтобы он не накладывался на другие призраки и блоки
+	}
+	
+	// A thief hit or killed lets its bonus fall from where it is; a builder hit or killed on its way
+	// to a block or while repairing it gives the block back as Destroyed, so a builder claims it again.
+	private void ReleaseBonusAndBlock () {
+		if(ghostType == GhostType.Thief && bonusToCatch != null) {
+			bonusToCatch.GetComponent<Rigidbody2D>().isKinematic				= false;
+			bonusToCatch.GetComponent<Rigidbody2D>().velocity					= Vector2.zero;
+			bonusToCatch.GetComponent<Rigidbody2D>().position					= transform.position;
+			bonusToCatch														= null;
+		}
+		if(blockToRepair != null && (ghostState == GhostState.MovingTo || ghostState == GhostState.Repairing)) {
+			blockToRepair.GetComponent<Block_Control>().blockState				= Block_Control.BlockState.Destroyed;
+			blockToRepair														= null;
+		}
 	}
 	
 	// Если призрак попал между БОЛЛОМ и ПЛАТФОРМОЙ
@@ -524,6 +542,7 @@ public class Ghost_Control : MonoBehaviour {
 				bonusToCatch.GetComponent<Rigidbody2D>().position					= transform.position;
 				bonusToCatch														= null;
 			}
+			this.ReleaseBonusAndBlock();
 			
 			this.hitPoints																-= 1;														//	То ударяем его 1 раз
 			

@@ -65,6 +65,12 @@ public class BlockTests : SceneTest
 		var builder = GameObject.Find("Ghost_Basic").GetComponent<Ghost_Control>();
 		Assert.Equal(Ghost_Control.GhostState.MovingTo, builder.ghostState);
 		Assert.Equal(Block_Control.BlockState.Repairing, block.GetComponent<Block_Control>().blockState);
+		// A hit on the way gives the block back, and the builder claims it again.
+		scene.BallHits(builder.gameObject);
+		Assert.Equal(Block_Control.BlockState.Destroyed, block.GetComponent<Block_Control>().blockState);
+		builder.gameObject.SendMessage("HitAnimationEnded");
+		PlayerLoop.Step();
+		Assert.Equal(Ghost_Control.GhostState.MovingTo, builder.ghostState);
 		PlayerLoop.Run(1.5f);
 		Assert.Equal(Ghost_Control.GhostState.Repairing, builder.ghostState);
 		Assert.True(builder.GetComponent<Animator>().GetBool("Working"));

@@ -88,6 +88,13 @@ public class GhostTests : SceneTest
 		Assert.Null(thief.bonusToCatch);
 		Assert.False(item.GetComponent<Rigidbody2D>().isKinematic);
 		Assert.Equal(State.Hit, thief.ghostState);
+		// It takes the item again, and lets it go when it dies of a Ghostplosion.
+		thief.gameObject.SendMessage("HitAnimationEnded");
+		PlayerLoop.Run(0.5f);
+		Assert.Equal(State.HoldingItem, thief.ghostState);
+		thief.Ghostplosion();
+		Assert.Null(thief.bonusToCatch);
+		Assert.False(item.GetComponent<Rigidbody2D>().isKinematic);
 	}
 
 	[Fact]
