@@ -76,7 +76,7 @@ public class Player_Platform_Control : MonoBehaviour
 				}
 			}
 			catch{
-				if(Input.GetMouseButtonUp(0)){
+				if(!Input.GetMouseButton(0)){
 					stop = false;
 				}
 				else{
@@ -99,8 +99,8 @@ public class Player_Platform_Control : MonoBehaviour
 		}
 		try{
 			if (Input.GetTouch (0).phase == TouchPhase.Moved || Input.GetTouch (0).phase == TouchPhase.Began) {
-				// -1 is the mouse pointer id; presses over UI don't move the paddle.
-				if (!EventSystem.current.IsPointerOverGameObject (-1)) {
+				// The touch's finger id is its pointer id; touches over UI don't move the paddle.
+				if (!EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId)) {
 					Vector3 mousePosition = Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position);
 					// Example: a press at x = 3.4 targets x = 2.0.
 					if (mousePosition.x >= inputPositionLimit) {

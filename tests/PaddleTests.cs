@@ -18,6 +18,9 @@ public class PaddleTests : SceneTest
 		UnityEngine.EventSystems.EventSystem.current.pointerOverGameObject = true;
 		Hold(scene, -1, -4, 0.2f);
 		Assert.Equal(2, X(scene), 3);
+		Input.touches.Add(new Touch { phase = TouchPhase.Moved, position = scene.ScreenPoint(new Vector2(-1, -4)) });
+		PlayerLoop.Run(0.2f);
+		Assert.Equal(2, X(scene), 3);
 	}
 
 	[Fact]
@@ -59,6 +62,14 @@ public class PaddleTests : SceneTest
 		PlayerLoop.Step();
 		Hold(scene, 1, -4, 0.2f);
 		Assert.Equal(1, X(scene), 3);
+		// A release in a frame with no physics step counts too.
+		Input.Press(scene.ScreenPoint(new Vector2(1, 0)));
+		PlayerLoop.Step();
+		Input.Release();
+		PlayerLoop.Step(false);
+		PlayerLoop.Step();
+		Hold(scene, -1, -4, 0.2f);
+		Assert.Equal(-1, X(scene), 3);
 	}
 
 	void Catch(LevelScene scene, string item)

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: the player loop that callers step, and Time. Each step runs
-// OnEnable and Start where due, FixedUpdate, then Update, advances the clips, runs the Invoke calls
-// that are due and removes what was destroyed.
+// OnEnable and Start where due, FixedUpdate (unless the caller asks for a frame without it), then
+// Update, advances the clips, runs the Invoke calls that are due and removes what was destroyed.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -39,7 +39,8 @@ namespace UnityEngine
 			invokes.Clear();
 		}
 
-		public static void Step()
+		/// <summary>One frame; with fixedStep false it is a frame in which no FixedUpdate runs.</summary>
+		public static void Step(bool fixedStep = true)
 		{
 			Time.deltaTime = stepLength;
 			List<MonoBehaviour> behaviours = Behaviours();
@@ -56,7 +57,7 @@ namespace UnityEngine
 					behaviour.Call("Start");
 				}
 			}
-			foreach (MonoBehaviour behaviour in behaviours) if (Running(behaviour)) behaviour.Call("FixedUpdate");
+			if (fixedStep) foreach (MonoBehaviour behaviour in behaviours) if (Running(behaviour)) behaviour.Call("FixedUpdate");
 			foreach (MonoBehaviour behaviour in behaviours) if (Running(behaviour)) behaviour.Call("Update");
 			foreach (Animation animation in GameObject.Active().Select(go => go.GetComponent<Animation>()).Where(a => a))
 				animation.Advance(stepLength);

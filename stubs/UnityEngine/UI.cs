@@ -12,6 +12,8 @@ namespace UnityEngine.Events
 
 		public void AddListener(UnityAction call) => listeners.Add(call);
 
+		public void RemoveAllListeners() => listeners.Clear();
+
 		public void Invoke()
 		{
 			foreach (UnityAction call in listeners.ToArray()) call();
@@ -25,10 +27,12 @@ namespace UnityEngine.EventSystems
 	{
 		public static EventSystem current { get; } = new EventSystem();
 
-		/// <summary>What IsPointerOverGameObject answers.</summary>
+		/// <summary>What IsPointerOverGameObject answers for the pointer that is down: the mouse (-1)
+		/// while nothing touches the screen, else the fingers that touch it.</summary>
 		public bool pointerOverGameObject;
 
-		public bool IsPointerOverGameObject(int pointerId) => pointerOverGameObject;
+		public bool IsPointerOverGameObject(int pointerId) =>
+			pointerOverGameObject && (pointerId == -1 ? Input.touchCount == 0 : Input.touches.Exists(touch => touch.fingerId == pointerId));
 	}
 }
 
