@@ -64,8 +64,8 @@ public class Ghost_Menu_Behavior : MonoBehaviour {
 				// Alpha rises by half a unit per second, so it fades in fully in about two
 				// seconds.
 				_alpha.a 									+= Time.deltaTime/2;
-				if(_alpha.a >= 255)															//	Как только превысило установленной порог, то ограничиваем альфа канал!
-					_alpha.a 								= 255;
+				if(_alpha.a >= 1)															//	Как только превысило установленной порог, то ограничиваем альфа канал!
+					_alpha.a 								= 1;
 				
 				GetComponent<Image>().color 				= _alpha;						//	Устанавливаем призраку альфа канал
 				

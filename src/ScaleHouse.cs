@@ -44,13 +44,13 @@ public class ScaleHouse: MonoBehaviour
             scaleStatus = ScaleStatus.Idle;
         }
         
-        // Each call adds another listener to ZoomOut, so repeated zoom-ins stack identical
-        // listeners; they all set Decreasing.
+        // The listener that an earlier zoom-in added is removed first, so ZoomOut holds one.
         if(arg == "Increasing")
         {
             scaleStatus = ScaleStatus.Increasing;
             ZoomOut.gameObject.SetActive(true);
 
+            ZoomOut.onClick.RemoveAllListeners();
             ZoomOut.onClick.AddListener(() =>
             {
                 gameObject.GetComponent<ScaleHouse>().scaleStatus = ScaleStatus.Decreasing;
