@@ -12,7 +12,7 @@ public class CheckIfCanPlay : MonoBehaviour
     {
 	    // && binds tighter than ||: mute if SFX is muted and checkSFX, or if OST is muted and
 	    // checkOST.
-	    if(PlayerPrefs.GetInt("MuteSFX") == 1 && GetComponent<AudioSource>() as AudioSource && checkSFX || PlayerPrefs.GetInt("MuteOST") == 1 && GetComponent<AudioSource>() as AudioSource && checkOST)
+	    if(PlayerPrefs.GetInt("MuteSFX") == 1 && GetComponent<AudioSource>() && checkSFX || PlayerPrefs.GetInt("MuteOST") == 1 && GetComponent<AudioSource>() && checkOST)
         {
             GetComponent<AudioSource>().mute = true;
         }
@@ -28,7 +28,7 @@ public class CheckIfCanPlay : MonoBehaviour
 	void Update ()
     {
         // Same test repeated every frame so setting changes apply while the object stays enabled.
-        if(PlayerPrefs.GetInt("MuteSFX") == 1 && GetComponent<AudioSource>() as AudioSource && checkSFX || PlayerPrefs.GetInt("MuteOST") == 1 && GetComponent<AudioSource>() as AudioSource && checkOST)
+        if(PlayerPrefs.GetInt("MuteSFX") == 1 && GetComponent<AudioSource>() && checkSFX || PlayerPrefs.GetInt("MuteOST") == 1 && GetComponent<AudioSource>() && checkOST)
         {
             GetComponent<AudioSource>().mute = true;
         }

@@ -405,7 +405,7 @@ public class Ghost_Control : MonoBehaviour {
 			//	Убалвяем позиию призрака согласно центру!
 			Vector2 _before						= this.transform.position;
 			// Returns at one unit per second; moveToCenter clears only on an exact arrival.
-			this.transform.position				= Vector2.MoveTowards((Vector2)_before, pointInCenter, Time.deltaTime * 1);
+			this.transform.position				= Vector2.MoveTowards(_before, pointInCenter, Time.deltaTime * 1);
 		}
 	}
 	

@@ -14,7 +14,7 @@ public class Ghost_Menu_Behavior : MonoBehaviour {
 	//	Вычисляем стартовую позицию
 	void Start () {
 		// The ghost moves its parent's RectTransform, so it must have a parent with one.
-		parentTr = (gameObject.transform.parent).GetComponent<RectTransform>();				//В начале установливаем ссылку
+		parentTr = gameObject.transform.parent.GetComponent<RectTransform>();				//В начале установливаем ссылку
 		xPos = parentTr.position.x;															//Изначально определяем где мы вавели точку Х!
 		
 		Color _Alpha										= GetComponent<Image>().color;	//Ставим прозрачность 0

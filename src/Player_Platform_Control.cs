@@ -43,7 +43,7 @@ public class Player_Platform_Control : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		transform = GetComponent("Transform") as Transform;
+		transform = GetComponent<Transform>();
 		largeSizeTimerConst = largeSizeTimer; 
 		smallSizeTimerConst = smallSizeTimer; 
 		minigunAmmoConst = minigunAmmo;

@@ -14,7 +14,7 @@ public class SimulateOnClick : MonoBehaviour
         // Back key triggers this button, or quits if there is none, unless "ManagerMenu" exists.
         if (Input.GetKeyDown(KeyCode.Escape) && GameObject.Find("ManagerMenu") == false)
         {
-            if(GetComponent<UnityEngine.UI.Button>() as UnityEngine.UI.Button)
+            if(GetComponent<UnityEngine.UI.Button>())
             {
 				GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
             }
