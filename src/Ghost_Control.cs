@@ -175,9 +175,6 @@ public class Ghost_Control : MonoBehaviour {
 
 		//	Если призрак двигается к ящику
 		if(ghostState == GhostState.MovingTo) {
-			//	Скорость передвижения
-			float wTime													= 2f * Time.deltaTime * 3.0f;
-			
 			//	Двигаемся
 			if(bonusToCatch == null || bonusToCatch.transform.position.y < -5) {
 				// A bonus that is destroyed (caught by the paddle) or falls below y = -5 counts
@@ -188,7 +185,7 @@ public class Ghost_Control : MonoBehaviour {
 			else {
 				// Moves at 6 units per second; arrival needs an exact position match, which
 				// MoveTowards gives when the step reaches the target.
-				transform.position										= Vector2.MoveTowards(transform.position, bonusToCatch.transform.position, wTime);
+				transform.position										= Vector2.MoveTowards(transform.position, bonusToCatch.transform.position, Time.deltaTime * 6f);
 				
 				//Если при передвижении мы прибыли на место, то начинаем работать!
 				if(transform.position == bonusToCatch.transform.position) {
@@ -201,9 +198,8 @@ public class Ghost_Control : MonoBehaviour {
 		}
 		
 		if(ghostState == GhostState.HoldingItem) {
-			float tstepMove									=  Time.deltaTime;	//Скорость передвижения
 			// The ghost rises to y = 3 at one unit per second with the bonus fixed to it.
-			transform.position								= Vector2.MoveTowards(transform.position, new Vector2(transform.position.x, 3), tstepMove);
+			transform.position								= Vector2.MoveTowards(transform.position, new Vector2(transform.position.x, 3), Time.deltaTime);
 			
 			//При неожиданных ошибках удяляем ссылку на предмет!
 			try { bonusToCatch.transform.position			= this.transform.position; }
@@ -334,11 +330,8 @@ public class Ghost_Control : MonoBehaviour {
 		//	Если состояние призрака Передвижение
 		if(this.ghostState == GhostState.MovingTo)
 		{
-			//	Скорость передвижения
-			float _tempTime					   		= Time.deltaTime * 3f;
-
 			//	Передвигаемся, пока не придем на позицию блока
-			this.transform.position			   		= Vector2.MoveTowards(this.transform.position, blockToRepair.transform.position, _tempTime);
+			this.transform.position			   		= Vector2.MoveTowards(this.transform.position, blockToRepair.transform.position, Time.deltaTime * 3f);
 			
 			//	Следим за тем, когда прибудем на место
 			if(this.transform.position == blockToRepair.transform.position)
@@ -357,13 +350,10 @@ public class Ghost_Control : MonoBehaviour {
 		Vector2 center 							= new Vector2(0,1);
 		
 		//	Затем создаем вектор, который содержит ЧТО-ТО ТАМ
-		Vector2 castMiddle 						= center - (Vector2)this.transform.position;
-		
-		//	Затем проверяем магнетицуму вектора!
-		float magnetude 						= castMiddle.magnitude;
+		Vector2 toCenter 						= center - (Vector2)this.transform.position;
 		
 		//	И выясняем, если магнитуда выходит за рамки
-		if(magnetude > maxRadius)
+		if(toCenter.magnitude > maxRadius)
 		{
 			moveToCenter 						= true;
 			// The target is 0 to 1.5 up and to the right of the centre, so returning ghosts do not
@@ -403,9 +393,8 @@ public class Ghost_Control : MonoBehaviour {
 			   moveToCenter	= false;
 			
 			//	Убалвяем позиию призрака согласно центру!
-			Vector2 _before						= this.transform.position;
 			// Returns at one unit per second; moveToCenter clears only on an exact arrival.
-			this.transform.position				= Vector2.MoveTowards(_before, pointInCenter, Time.deltaTime * 1);
+			this.transform.position				= Vector2.MoveTowards(this.transform.position, pointInCenter, Time.deltaTime * 1);
 		}
 	}
 	

@@ -18,10 +18,8 @@ public class Score_POPUP : MonoBehaviour {
 		// seconds as the timer.
 		_Alpha.a	 = Time.deltaTime/0.8f;																		//И делаем ОДИН ТОЛЬКО АЛЬФА КАНАЛ
 		
-		Image 	IMAGE 	 = this.GetComponent<Image>();														//Устанавливаем ссылку на IMAGE
-		Text	TEXT	 = this.scoreText;																	//И на TEXT
-		IMAGE.color 	-= _Alpha;																			//И делаем их плавно прозрачными!
-		TEXT.color 		-= _Alpha;																			//И делаем их плавно прозрачными!
+		this.GetComponent<Image>().color 	-= _Alpha;																			//И делаем их плавно прозрачными!
+		this.scoreText.color 		-= _Alpha;																			//И делаем их плавно прозрачными!
 		
 		//Если время вышло уничтожаем объект
 		if(timer > 0)																							//Для предотвращения МИНУС ПОСЛЕ ЗАПЯТОЙ

@@ -11,10 +11,6 @@ public class ShopHasBeenOpened : MonoBehaviour
 		if(PlayerPrefs.GetInt("shop_opened") == 0)
 		{
 			PlayerPrefs.SetInt("shop_opened", 1);
-			System.String _category = "Shop";
-			System.String _action = "Shop opened";
-			System.String _label = "Player clicked shop button";
-			System.Int32 _value = 1;
 		}
 	}
 }
