@@ -163,7 +163,7 @@ public class Ghost_Control : MonoBehaviour {
 		//	Если призрак в бездействии
 		if(this.ghostState == GhostState.Idle)
 		{
-			this.IdeleMoveBehaivor();
+			this.IdleMoveBehavior();
 
 			// A thief without a bonus goes for an item in the scene.
 			if(bonusToCatch == null && FindObjectOfType<Item_Control>())
@@ -246,7 +246,7 @@ public class Ghost_Control : MonoBehaviour {
 		
 		//	В противном случае призрак остается в бездействии
 		if(this.ghostState == GhostState.Idle)
-			this.IdeleMoveBehaivor ();
+			this.IdleMoveBehavior ();
 	}
 	
 	//	Поведение шамана
@@ -284,7 +284,7 @@ public class Ghost_Control : MonoBehaviour {
 		
 		//	В противном случае призрак остается в бездействии
 		if(this.ghostState == GhostState.Idle)
-			this.IdeleMoveBehaivor ();
+			this.IdleMoveBehavior ();
 	}
 	
 	//	Builder_GhostBehavior
@@ -308,7 +308,7 @@ public class Ghost_Control : MonoBehaviour {
 		if(this.ghostState == GhostState.Idle)
 		{
 			//	Он ищет блоки на которые можно воздействовать
-			this.IdeleMoveBehaivor();													//Просто продолжает бродить по экрану
+			this.IdleMoveBehavior();													//Просто продолжает бродить по экрану
 			
 			//	Если есть не отремонтированные блоки
 			if(Camera.main.GetComponent<Level_Data_Control>().destroyedBlocksList.Count > 0) 
@@ -345,7 +345,7 @@ public class Ghost_Control : MonoBehaviour {
 	}
 		
 	//	Эта функция обрабатывает бездействй поведения призрака
-	private void IdeleMoveBehaivor () {
+	private void IdleMoveBehavior () {
 		//	В первую очередь создаем вектор центра
 		Vector2 center 							= new Vector2(0,1);
 		

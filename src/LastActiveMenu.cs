@@ -28,8 +28,8 @@ public class LastActiveMenu : MonoBehaviour
 	/// <summary>
 	/// Takes a container name, matched exactly against child names in Start.
 	/// </summary>
-	public void SetCurrentMenuToLastActive (string deleg)
+	public void SetCurrentMenuToLastActive (string menuName)
 	{
-		lastActiveMenuName = deleg;
+		lastActiveMenuName = menuName;
 	}
 }

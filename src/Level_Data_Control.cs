@@ -18,7 +18,7 @@ public class Level_Data_Control : MonoBehaviour {
 	/// Counted once in Start from every Block-tagged object that is not Indestructible; blocks
 	/// added later are not counted.
 	/// </summary>
-	private int	blocksAmmount;											//Количество разрушаемых блоков
+	private int	blocksAmount;											//Количество разрушаемых блоков
 
 	public GameObject					GameMenu;						//Игровое меню
 	public GameObject					CompleteMenu;					//Меню уровня пройден
@@ -34,7 +34,7 @@ public class Level_Data_Control : MonoBehaviour {
 	public int							cccomboMultiplier = 1;			//Величина множителя COMBO
 
 	public RectTransform				canvasTransform;				//Элемнт главного канваса
-	private RectTransform				informCont;						//Элемент создаваемый в канвасе, куда будут помещаться все WORLD объекты, для оптимизации
+	private RectTransform				informationContainer;			//Элемент создаваемый в канвасе, куда будут помещаться все WORLD объекты, для оптимизации
 	public GameObject					ScorePopUp;						//Объект очков в блоке
 		
 	private int							previousScore;					//Предыдущие очки, для отображения на экране
@@ -47,12 +47,12 @@ public class Level_Data_Control : MonoBehaviour {
 	void Start () {
 		// Every pop-up is parented to this container, so the canvas must hold a child of exactly
 		// this name.
-		informCont									= canvasTransform.FindChild("InformationContainer") as RectTransform;				//Ищем информационный контейнер для текста
+		informationContainer						= canvasTransform.FindChild("InformationContainer") as RectTransform;				//Ищем информационный контейнер для текста
 
 		GameObject[] destroyableBlocks 				= GameObject.FindGameObjectsWithTag("Block");										//Набираем все блоки на которые можно воздействовать (ломания, обваливания, взрыва) по тегу
 		foreach(GameObject blockElement in destroyableBlocks)																			//Проверяем каждый блок
 			if(blockElement.GetComponent<Block_Control>().blockType != Block_Control.BlockType.Indestructible)							//Если тип блока НЕ НЕРАЗРУШИМЫЙ, то увеличиваем общее количество блоков на которые можно воздействовать										
-                blocksAmmount++;																										//Увеличивем общее количество блоков на которые можно воздействовать
+                blocksAmount++;																										//Увеличивем общее количество блоков на которые можно воздействовать
 
 		//Если уровень загружен ЭТО НЕ ТЕСТОВЫЙ УРОВЕНЬ!
 		if(Application.loadedLevelName.Equals("testLevel") != true)
@@ -104,9 +104,9 @@ public class Level_Data_Control : MonoBehaviour {
         // Only a Playing game can switch to Ended, so the balls are frozen and the platform script
         // is removed once.
         if (gameState == GameState.Playing) {
-			// The win check needs blocksAmmount above zero, so a level with only indestructible
+			// The win check needs blocksAmount above zero, so a level with only indestructible
 			// blocks never ends by clearing; losing every life ends it at any time.
-			if (destroyedBlocksList.Count == blocksAmmount && blocksAmmount > 0 || playerLives < 1) {
+			if (destroyedBlocksList.Count == blocksAmount && blocksAmount > 0 || playerLives < 1) {
 				
 				//Находим все боллы
 				GameObject[] 	actvBallsOnLvl											= GameObject.FindGameObjectsWithTag("PlayerBall");
@@ -161,7 +161,7 @@ public class Level_Data_Control : MonoBehaviour {
 		GameObject 	scorePopUp 						= Instantiate(ScorePopUp, proportionalPosition ,ScorePopUp.transform.rotation) as GameObject;						
 		// Passing false keeps the canvas-space position given at creation instead of the world
 		// position, so the pop-up lands where the block sits on screen.
-		scorePopUp.transform.SetParent(informCont, false);
+		scorePopUp.transform.SetParent(informationContainer, false);
 		scorePopUp.GetComponent<Score_POPUP>().SetScore(callerScore);
 	}
 
@@ -170,7 +170,7 @@ public class Level_Data_Control : MonoBehaviour {
 		// With no lives left, no OOPS text is made.
 		if(playerLives > 0) {
 			GameObject OOPSTextinst 						= Instantiate(OOPSText, OOPSText.transform.localPosition, OOPSText.transform.localRotation) as GameObject;
-			OOPSTextinst.transform.SetParent(informCont, false);
+			OOPSTextinst.transform.SetParent(informationContainer, false);
 			OOPSTextinst.SetActive(true);
 		}
 	}

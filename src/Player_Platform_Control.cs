@@ -288,9 +288,9 @@ public class Player_Platform_Control : MonoBehaviour
 		}
 	}
 	
-	void MinigunStatesControl(MinigunStates argum)
+	void MinigunStatesControl(MinigunStates state)
 	{
-		minigunState = argum;
+		minigunState = state;
 	}
 	
 	void MinigunShoots()
@@ -492,12 +492,12 @@ public class Player_Platform_Control : MonoBehaviour
 				try{
 					// Clones the first ball found and sets the copy Free with a (1,1) push up and
 					// right.
-					GameObject currentBall1 = GameObject.FindGameObjectWithTag("PlayerBall");
-					GameObject currentBall2 = (GameObject)Instantiate(currentBall1,
-					                                                  currentBall1.transform.position,
-					                                                  currentBall1.transform.rotation);
-					currentBall2.GetComponent<Player_Ball_Control>().ballMovement = Player_Ball_Control.BallMovement.Free;
-					currentBall2.GetComponent<Rigidbody2D>().AddForce(Vector2.up + Vector2.right);
+					GameObject currentBall = GameObject.FindGameObjectWithTag("PlayerBall");
+					GameObject ballCopy = (GameObject)Instantiate(currentBall,
+					                                              currentBall.transform.position,
+					                                              currentBall.transform.rotation);
+					ballCopy.GetComponent<Player_Ball_Control>().ballMovement = Player_Ball_Control.BallMovement.Free;
+					ballCopy.GetComponent<Rigidbody2D>().AddForce(Vector2.up + Vector2.right);
 				}
 				catch
 				{
@@ -508,7 +508,7 @@ public class Player_Platform_Control : MonoBehaviour
 			#endregion
 			
 			
-			#region platfon buffs
+			#region platform buffs
 			
 			
 			

@@ -32,8 +32,8 @@ public class Score_POPUP : MonoBehaviour {
 	}
 	
 	//	Устанавливает значение набранного счета в текстовой ссылке
-	public void SetScore(float scoreDelegate) {
+	public void SetScore(float score) {
 		// The float is turned straight into text, so a score of 50 shows as "50".
-		this.scoreText.text = scoreDelegate.ToString();
+		this.scoreText.text = score.ToString();
 	}
 }
