@@ -12,7 +12,7 @@ public class Level_Data_Control : MonoBehaviour {
 	/// Playing is the starting value; FixedUpdate moves it to Ended when blocks are cleared or
 	/// lives run out.
 	/// </summary>
-	public Level_Data_Control.GameState	gameState;						//Текущее состояние игры
+	public GameState					gameState;						//Текущее состояние игры
 
 	/// <summary>
 	/// Counted once in Start from every Block-tagged object that is not Indestructible; blocks

@@ -304,13 +304,13 @@ public class Player_Platform_Control : MonoBehaviour
 		{
 			// Path starts with the size name, e.g. "Large/Left/LeftGun/LeftBarrel".
 			Instantiate(minigunAmmoTypes[0],
-			            transform.FindChild(GetComponent<Player_Platform_Control>().platformSize+"/Left/LeftGun/LeftBarrel").transform.position, 
+			            transform.FindChild(platformSize+"/Left/LeftGun/LeftBarrel").position, 
 			            transform.rotation);
 		}
 		if (minigunAmmo % 2 == 1)
 		{
 			Instantiate(minigunAmmoTypes[0], 
-			            transform.FindChild(GetComponent<Player_Platform_Control>().platformSize+"/Right/RightGun/RightBarrel").transform.position, 
+			            transform.FindChild(platformSize+"/Right/RightGun/RightBarrel").position, 
 			            transform.rotation);
 		}
 	}
@@ -356,7 +356,7 @@ public class Player_Platform_Control : MonoBehaviour
 	public void ActivateMinigun()
 	{
 		// Arms the minigun only if some child platform is active.
-		foreach (Transform thisPlatform in transform.transform)
+		foreach (Transform thisPlatform in transform)
 		{
 			if (thisPlatform.gameObject.activeSelf)
 			{

@@ -53,7 +53,7 @@ public class ScaleHouse: MonoBehaviour
             ZoomOut.onClick.RemoveAllListeners();
             ZoomOut.onClick.AddListener(() =>
             {
-                gameObject.GetComponent<ScaleHouse>().scaleStatus = ScaleStatus.Decreasing;
+                scaleStatus = ScaleStatus.Decreasing;
             });
         }
 
@@ -80,7 +80,7 @@ public class ScaleHouse: MonoBehaviour
                 // step.
                 if (rct.localScale.x >= scaleTo)
                 {
-                    GetComponent<RectTransform>().localScale = new Vector3(scaleTo, scaleTo);
+                    rct.localScale = new Vector3(scaleTo, scaleTo);
 
                     scaleStatus = ScaleStatus.Idle;
                     // The level tree is shown only once fully zoomed in and is hidden as soon as
@@ -91,7 +91,7 @@ public class ScaleHouse: MonoBehaviour
                 else
                 {
                     // Time.deltaTime inside FixedUpdate returns the fixed timestep.
-                    GetComponent<RectTransform>().localScale += scaleInc * Time.deltaTime * timeMultiplier;
+                    rct.localScale += scaleInc * Time.deltaTime * timeMultiplier;
                 }
             }
 
@@ -105,14 +105,14 @@ public class ScaleHouse: MonoBehaviour
                 if (rct.localScale.x <= 1)
                 {
                     // Snaps back to exactly 1 for the same overshoot reason.
-                    GetComponent<RectTransform>().localScale = new Vector3(1, 1);
+                    rct.localScale = new Vector3(1, 1);
 
                     scaleStatus = ScaleStatus.Idle;
                     ZoomIn.gameObject.SetActive(true);
                 }
                 else
                 {
-                    GetComponent<RectTransform>().localScale -= scaleInc * Time.deltaTime * timeMultiplier;
+                    rct.localScale -= scaleInc * Time.deltaTime * timeMultiplier;
                 }
             }
         }
