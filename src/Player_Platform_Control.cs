@@ -50,7 +50,6 @@ public class Player_Platform_Control : MonoBehaviour
 		clayTimerConst = clayTimer;
 		invertTimerConst = invertTimer;
 		frozenTimerConst = frozenTimer;
-		clayTimerConst = clayTimer;
 	}
 	
 	void FixedUpdate () 
