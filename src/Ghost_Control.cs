@@ -461,14 +461,6 @@ public class Ghost_Control : MonoBehaviour {
 				Destroy(collider.gameObject);
 				
 				//Если укращает бонус то высвобождаем предмет!
-				if(ghostType == GhostType.Thief && bonusToCatch != null) {
-					// A captured bonus is let go at the ghost's position with no speed, so it
-					// falls again from that spot.
-					bonusToCatch.GetComponent<Rigidbody2D>().isKinematic				= false;
-					bonusToCatch.GetComponent<Rigidbody2D>().velocity					= Vector2.zero;
-					bonusToCatch.GetComponent<Rigidbody2D>().position					= transform.position;
-					bonusToCatch														= null;
-				}
 				this.ReleaseBonusAndBlock();
 				
 				this.hitPoints															-= 1;														//	То ударяем его 1 раз
@@ -503,8 +495,9 @@ public class Ghost_Control : MonoBehaviour {
 		this.gameObject.GetComponent<Collider2D>().enabled			= false;																	//И сразу же убираем его коллайдер, чтобы он не накладывался на другие призраки и блоки
 	}
 	
-	// A thief hit or killed lets its bonus fall from where it is; a builder hit or killed on its way
-	// to a block or while repairing it gives the block back as Destroyed, so a builder claims it again.
+	// A thief hit or killed lets its bonus go at its position with no speed, so it falls again from
+	// that spot; a builder hit or killed on its way to a block or while repairing it gives the block
+	// back as Destroyed, so a builder claims it again.
 	private void ReleaseBonusAndBlock () {
 		if(ghostType == GhostType.Thief && bonusToCatch != null) {
 			bonusToCatch.GetComponent<Rigidbody2D>().isKinematic				= false;
@@ -525,12 +518,6 @@ public class Ghost_Control : MonoBehaviour {
 		if(collision.gameObject.tag  == "PlayerBall" && this.ghostState != GhostState.Invulnerable)
 		{
 			//Если БОЛЛ ловит добычу вора, освобождаем её!
-			if(ghostType == GhostType.Thief && bonusToCatch != null) {
-				bonusToCatch.GetComponent<Rigidbody2D>().isKinematic				= false;
-				bonusToCatch.GetComponent<Rigidbody2D>().velocity					= Vector2.zero;
-				bonusToCatch.GetComponent<Rigidbody2D>().position					= transform.position;
-				bonusToCatch														= null;
-			}
 			this.ReleaseBonusAndBlock();
 			
 			this.hitPoints																-= 1;														//	То ударяем его 1 раз
